@@ -239,6 +239,8 @@ namespace zentefen
         {
 			// -1 marks an empty call slot or hint. Several loops stop at the first -1.
 			this.PointOutNumber = new int[] { -1, -1, -1, -1 };
+			this.x = -1;
+			this.y = -1;
 			this.Hint_x = new int[] { -1, -1, -1 };
 			this.Hint_y = new int[] { -1, -1, -1 };
 			// Each ranked knockout lowers this count, which starts at the full player count.
@@ -1140,8 +1142,7 @@ namespace zentefen
 				circle1_y = this.circleInfomation.Get_y(this.PointOutNumber[0]);
 				circle2_x = this.circleInfomation.Get_x(this.PointOutNumber[0]);
 				circle2_y = this.circleInfomation.Get_y(this.PointOutNumber[0]);
-				// The main diagonal (x-1, y-1) and then (x+1, y+1). This block does not update
-				// PointOutNumber_miss_except.
+				// The main diagonal (x-1, y-1) and then (x+1, y+1).
 				for (int i = (int)this.circleInfomation.Get_x(this.PointOutNumber[0]) - 1, j = (int)this.circleInfomation.Get_y(this.PointOutNumber[0]) - 1; ; i--, j--)
 				{
 					if (i == -1 || j == -1)
@@ -1155,6 +1156,10 @@ namespace zentefen
 							circle1_x = i;
 							circle1_y = j;
 							miss++;
+							if (miss == 3)
+							{
+								this.PointOutNumber_miss_except = k;
+							}
 							k = 4;
 						}
 					}
@@ -1172,6 +1177,10 @@ namespace zentefen
 							circle2_x = i;
 							circle2_y = j;
 							miss++;
+							if (miss == 3)
+							{
+								this.PointOutNumber_miss_except = k;
+							}
 							k = 4;
 						}
 					}
