@@ -80,6 +80,8 @@ namespace DG.Tweening
                 case Ease.InQuad: return t * t;
                 case Ease.OutQuad: return t * (2f - t);
                 case Ease.OutBack: { float u = t - 1f; return 1f + u * u * ((back + 1f) * u + back); }
+                // Two flashes (the default overshoot, 1.70158, taken as a count and rounded up), each
+                // stronger than the last, ending on the end value.
                 case Ease.InFlash: return t * t * Math.Abs((float)Math.Cos(Math.PI * 2 * t));
                 default: return t;
             }

@@ -12,15 +12,10 @@ namespace GoogleMobileAds.Api
     {
         readonly string message;
         internal LoadAdError(string message) { this.message = message; }
-        public string GetMessage() => message;
         public override string ToString() => message;
     }
 
-    public class Reward
-    {
-        public string Type = "hint";
-        public double Amount = 1;
-    }
+    public class Reward { }
 
     public class RewardedAd
     {

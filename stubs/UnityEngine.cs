@@ -41,7 +41,7 @@ namespace UnityEngine
             return copy;
         }
 
-        /// <summary>Removes the object at the end of the frame.</summary>
+        /// <summary>Removes the object (a GameObject here) at the end of the frame.</summary>
         public static void Destroy(Object obj)
         {
             if (obj != null) Engine.destroyQueue.Add(obj);
@@ -178,7 +178,6 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public override string ToString() => $"({x:0.##}, {y:0.##})";
     }
 
     public struct Vector3
@@ -271,7 +270,6 @@ namespace UnityEngine
         public void SetFloat(string property, float value) => floats[property] = value;
         public float GetFloat(string property) => floats.TryGetValue(property, out float v) ? v : 0f;
         public void SetColor(string property, Color value) => colors[property] = value;
-        public Color GetColor(string property) => colors.TryGetValue(property, out Color v) ? v : default;
 
         public override string ToString() =>
             name + ":" + string.Concat(floats.Select(p => $" {p.Key}={p.Value:0.###}")) + string.Concat(colors.Select(p => $" {p.Key}={p.Value}"));
@@ -455,12 +453,6 @@ namespace UnityEngine
 
         static void DestroyNow(Object obj)
         {
-            if (obj is Component c && !(obj is Transform))
-            {
-                c.destroyed = true;
-                c.gameObject.components.Remove(c);
-                return;
-            }
             var go = (GameObject)obj;
             if (go.destroyed) return;
             if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
