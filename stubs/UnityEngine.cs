@@ -225,7 +225,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float time => Engine.frame * Engine.FrameTime;
-        public static float deltaTime => Engine.FrameTime;
     }
 
     /// <summary>Integer prefs kept in a plain text file (PLAYERPREFS_PATH, or playerprefs.txt here), read on first use.</summary>
@@ -394,7 +393,7 @@ namespace UnityEngine
         internal static void Awaken(GameObject go)
         {
             if (!IsLive(go) || !go.activeInHierarchy) return;
-            foreach (MonoBehaviour b in Behaviours(go, true)) CallAwake(b);
+            foreach (MonoBehaviour b in Behaviours(go)) CallAwake(b);
         }
 
         internal static void CallAwake(MonoBehaviour b)
@@ -404,15 +403,16 @@ namespace UnityEngine
             Call(b, "Awake");
         }
 
-        static List<MonoBehaviour> LiveBehaviours() => roots.Concat(kept).ToList().SelectMany(r => Behaviours(r, true)).ToList();
+        static List<MonoBehaviour> LiveBehaviours() => roots.Concat(kept).ToList().SelectMany(Behaviours).ToList();
 
-        static IEnumerable<MonoBehaviour> Behaviours(GameObject go, bool activeOnly)
+        /// <summary>The behaviours of go and its children, leaving out inactive objects.</summary>
+        static IEnumerable<MonoBehaviour> Behaviours(GameObject go)
         {
-            if (activeOnly && !go.active) yield break;
+            if (!go.active) yield break;
             foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList()) yield return b;
             foreach (Transform child in go.transform.children.ToList())
             {
-                foreach (MonoBehaviour b in Behaviours(child.gameObject, activeOnly)) yield return b;
+                foreach (MonoBehaviour b in Behaviours(child.gameObject)) yield return b;
             }
         }
 
