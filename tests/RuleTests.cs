@@ -18,9 +18,9 @@ public class CallVerdictTests : GameTest
         Call(stones.Take(3).ToArray());
     }
 
+    // A horizontal line is the match job's own call (JobTests).
     [Theory]
     [InlineData("2,0 2,1 2,3 2,4", "縦")]
-    [InlineData("0,1 1,1 3,1 4,1", "横")]
     [InlineData("0,4 1,3 3,1 4,0", "逆/")]
     [InlineData("0,0 1,1 3,3 4,4", "//")]
     [InlineData("0,1 1,0 2,1 1,2", "円")]
