@@ -60,7 +60,7 @@ public static class Host
     {
         GameObject go = Active(name);
         if (go == null) return false;
-        foreach (IPointerClickHandler handler in go.GetComponents<IPointerClickHandler>()) Guard(() => handler.OnPointerClick(new PointerEventData()));
+        foreach (IPointerClickHandler handler in go.GetComponents<IPointerClickHandler>()) Engine.Guard(() => handler.OnPointerClick(new PointerEventData()));
         Engine.Step();
         return true;
     }
@@ -70,7 +70,7 @@ public static class Host
     {
         Slider slider = Active(name)?.GetComponent<Slider>();
         if (slider == null) return false;
-        Guard(() => slider.value = value);
+        Engine.Guard(() => slider.value = value);
         Engine.Step();
         return true;
     }
@@ -106,11 +106,5 @@ public static class Host
         GameObject go = GameObject.Find(name);
         if (go == null) Console.WriteLine(name + " is not there or not active");
         return go;
-    }
-
-    static void Guard(Action action)
-    {
-        try { action(); }
-        catch (Exception e) { Console.WriteLine("Exception: " + (e.InnerException ?? e)); }
     }
 }

@@ -165,7 +165,7 @@ namespace UnityEngine
     {
         internal bool awoken, started;
 
-        public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+        public void StartCoroutine(IEnumerator routine) => Engine.Run(this, routine);
     }
 
     public class WaitForSeconds
@@ -430,7 +430,7 @@ namespace UnityEngine
         }
 
         /// <summary>Runs a script's code; an exception is logged and the frame goes on, as in the engine.</summary>
-        internal static void Guard(Action action)
+        public static void Guard(Action action)
         {
             try { action(); }
             catch (Exception e)
@@ -440,9 +440,8 @@ namespace UnityEngine
             }
         }
 
-        internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine) => Run(owner, routine);
-
-        static void Run(MonoBehaviour owner, IEnumerator routine)
+        /// <summary>Runs a coroutine to its next yield and keeps it until its wait is over.</summary>
+        internal static void Run(MonoBehaviour owner, IEnumerator routine)
         {
             bool more = false;
             Guard(() => more = routine.MoveNext());
