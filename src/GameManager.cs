@@ -1615,6 +1615,10 @@ namespace zentefen
 					   prefab.GetComponent<Image>().color = new Color(0, 0, 0, 0);
 					   prefab2.GetComponent<Image>().color = new Color(0, 0, 0, 0);
 					   
+					   // Gone once the trail fades, so the lights of a later correct call are the
+					   // only ImageLight1 and ImageLight2 when they are destroyed by name.
+					   Destroy(prefab, 0.1f);
+					   Destroy(prefab2, 0.1f);
 					   this.ReturnToPlayerFromPointOut();
 				   });
 		}

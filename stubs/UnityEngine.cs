@@ -47,6 +47,9 @@ namespace UnityEngine
             if (obj != null) Engine.destroyQueue.Add(obj);
         }
 
+        /// <summary>Removes the object after t seconds of game time.</summary>
+        public static void Destroy(Object obj, float t) => Engine.After(t, () => Destroy(obj));
+
         /// <summary>Keeps the root of this object across scene loads.</summary>
         public static void DontDestroyOnLoad(Object target)
         {
@@ -327,6 +330,9 @@ namespace UnityEngine
 
         /// <summary>Runs an action on a later frame (for the ad services' answers).</summary>
         public static void NextFrame(Action action) => later.Add((frame + 1, action));
+
+        /// <summary>Runs an action once that much game time has passed (for delayed destroys).</summary>
+        internal static void After(float seconds, Action action) => later.Add((frame + Math.Max(1, (long)Math.Ceiling(seconds / FrameTime - 1e-4)), action));
 
         /// <summary>Empties the loaded scene, the kept objects, the tweens and the clock (for tests).</summary>
         public static void Reset()

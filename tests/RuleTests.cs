@@ -34,7 +34,7 @@ public class CallVerdictTests : GameTest
     }
 
     [Fact]
-    public void FourStonesOnNoCircle_DrawTheShortMissArc_AndPlayGoesOn()
+    public void FourStonesOnNoCircle_DrawTheShortMissArc_AndPlayGoesOn_ALaterCorrectCallRemovesItsOwnLights()
     {
         PlaceAndCall("0,0 1,0 3,1 2,4");
         Assert.Contains("みっけじゃないぞ～", Log);
@@ -44,6 +44,12 @@ public class CallVerdictTests : GameTest
         Wait(0.6f);
         Assert.Equal("#FFFFFFFF", Color("Circle4_4"));
         Assert.Null(Find("CanvasMultiPlayerClear"));
+
+        // (4,4) lies on the circle through the first three.
+        Call((0, 0), (1, 0), (3, 1));
+        Wait(8);
+        Assert.Equal("Player 2", Text("CanvasMultiWinText"));
+        Assert.Null(Find("ImageLight1"));
     }
 
     /// <summary>Three in a column, then three on the main diagonal (the second slip of GameManager).</summary>
