@@ -65,6 +65,12 @@ namespace zentefen
 
         public void ReturnToTitle()
         {
+            // A load already under way, for a map or for this button, is left to finish alone.
+            if (situation == Situation.loading)
+            {
+                return;
+            }
+            situation = Situation.loading;
             // Reset to 1 so the fade-out always runs its full range, whatever the tween state was.
             alpha = 1f;
             GameObject.Find("SoundManager").GetComponent<SoundManager>().Play_TouchSE();
