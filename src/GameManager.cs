@@ -1277,18 +1277,6 @@ namespace zentefen
 			float start_x = this.circleInfomation.Get_x(this.PointOutNumber[0]);
 			float start_y = this.circleInfomation.Get_y(this.PointOutNumber[0]);
 
-
-            bool write_cricle1 = true;
-			bool write_cricle2 = true;
-			if (circle1_x == start_x && circle1_y == start_y)
-            {
-				write_cricle1 = false;
-            }
-			if (circle2_x == start_x && circle2_y == start_y)
-            {
-				write_cricle2 = false;
-            }
-
 			this.ChangePosition(ref start_x, ref start_y);
 			this.ChangePosition(ref circle1_x, ref circle1_y);
 			this.ChangePosition(ref circle2_x, ref circle2_y);
@@ -1357,9 +1345,6 @@ namespace zentefen
 		}
 		void Write_LightCricle(float x, float y)
 		{
-			float x_square1 = this.circleInfomation.Get_x(this.PointOutNumber[0]);
-			float y_square1 = this.circleInfomation.Get_y(this.PointOutNumber[0]);
-
 			this.theta = -0.01f;//光の始まりの形
 
 			GameObject prefab = Instantiate(this.ImageLight);
@@ -1373,8 +1358,6 @@ namespace zentefen
 
 			prefab.transform.SetParent(this.CanvasLightObject.transform, false);
 			prefab2.transform.SetParent(this.CanvasLightObject.transform, false);
-
-			this.ChangePosition(ref x_square1, ref y_square1);
 
 			// r is measured in grid units first, so the Asin and Acos ratios stay within [-1, 1].
 			// Only after that is it scaled to canvas units by DistanceOfLine.
@@ -1543,8 +1526,6 @@ namespace zentefen
 		private void Write_Light_Miss(float x, float y)
         {
 			this.FindCenterForMiss(ref x, ref y);
-			float x_square1 = this.circleInfomation.Get_x(this.PointOutNumber[0]);
-			float y_square1 = this.circleInfomation.Get_y(this.PointOutNumber[0]);
 			this.theta = -0.01f;//光の始まりの形
 
 			GameObject prefab = Instantiate(this.ImageLight);
@@ -1558,8 +1539,6 @@ namespace zentefen
 
 			prefab.transform.SetParent(this.CanvasLightObject.transform, false);
 			prefab2.transform.SetParent(this.CanvasLightObject.transform, false);
-
-			this.ChangePosition(ref x_square1, ref y_square1);
 
 			this.r = this.GetDistance(x, y, this.circleInfomation.Get_x(this.PointOutNumber[0]), this.circleInfomation.Get_y(this.PointOutNumber[0]));//中心の座標から〇までの距離
 			float y_theta = Mathf.Asin((this.circleInfomation.Get_y(this.PointOutNumber[0]) - y) / r);
@@ -1644,8 +1623,7 @@ namespace zentefen
 			 * 1 2 4
 			 * 1 2 3
 			 */
-			int number = this.PointOutNumber_miss_except;
-			switch (number)
+			switch (this.PointOutNumber_miss_except)
             {
 				case 1:
 					x2 = this.circleInfomation.Get_x(this.PointOutNumber[2]);
