@@ -433,7 +433,7 @@ namespace zentefen
 					// call starts. Tapping it again cancels the whole call instead of toggling it.
 					if (TheNumberOfPeople.NumberOfPeople < 2 || this.circleInfomation.Get_x(this.Circle_count - 1) != x || this.circleInfomation.Get_y(this.Circle_count - 1) != y)
 					{
-						bool defence = false;
+						bool removed = false;
 						// If the tapped stone is already chosen, it is removed from the call. The
 						// button is dimmed and stops pulsing only if all four slots were full.
 						for (int number = 0; number < 4; number++)
@@ -442,7 +442,7 @@ namespace zentefen
 							{
 								Debug.Log("登録削除");
 								GameObject.Find("SoundManager").GetComponent<SoundManager>().Play_CancelSE();
-								defence = true;
+								removed = true;
 								GameObject.Find("Circle" + x + "_" + y).GetComponent<Image>().color = this.ChangeFromPlayerColorToPreColor(this.circleInfomation.Get_color(this.PointOutNumber[number]));
 								for (int i = 0; i < 4; i++)
 								{
@@ -464,7 +464,7 @@ namespace zentefen
 								number = 4;
 							}
 						}
-						if (!defence)
+						if (!removed)
 						{
 							// Otherwise the stone goes into the first empty slot. Its index is
 							// found by searching placed stones for (x, y). When this fills the
@@ -868,10 +868,10 @@ namespace zentefen
 					  , nextColor
 					  , 0.5f);
 		}
-		public void ChangeColor2(GameObject Object, Color nextColor)
+		public void ChangeColor2(GameObject textObject, Color nextColor)
 		{
-			DOTween.To(() => Object.GetComponent<TextMeshProUGUI>().color
-					 , (Color _color) => Object.GetComponent<TextMeshProUGUI>().color = _color
+			DOTween.To(() => textObject.GetComponent<TextMeshProUGUI>().color
+					 , (Color _color) => textObject.GetComponent<TextMeshProUGUI>().color = _color
 					 , nextColor
 					 , 0.5f);
 		}
@@ -1298,7 +1298,7 @@ namespace zentefen
 			prefab.GetComponent<Image>().color = this.color_white;
 			prefab.GetComponent<TrailRenderer>().material = this.ImageLightMaterial;
 
-			DOTween.To(() => prefab.GetComponent<RectTransform>().localPosition, (Vector3 _positon) => prefab.GetComponent<RectTransform>().localPosition = _positon, new Vector3(circle1_x, circle1_y, 0), 1f)//光速
+			DOTween.To(() => prefab.GetComponent<RectTransform>().localPosition, (Vector3 _position) => prefab.GetComponent<RectTransform>().localPosition = _position, new Vector3(circle1_x, circle1_y, 0), 1f)//光速
 				   .SetEase(Ease.InQuad)
 				   .OnStart(()=> 
 				   {
@@ -1319,7 +1319,7 @@ namespace zentefen
 			prefab2.GetComponent<TrailRenderer>().time = 2;//2秒で消える
 			prefab2.GetComponent<Image>().color = this.color_white;
 			prefab2.GetComponent<TrailRenderer>().material = this.ImageLightMaterial;
-			DOTween.To(() => prefab2.GetComponent<RectTransform>().localPosition, (Vector3 _positon) => prefab2.GetComponent<RectTransform>().localPosition = _positon, new Vector3(circle2_x, circle2_y, 0), 1f)//光速
+			DOTween.To(() => prefab2.GetComponent<RectTransform>().localPosition, (Vector3 _position) => prefab2.GetComponent<RectTransform>().localPosition = _position, new Vector3(circle2_x, circle2_y, 0), 1f)//光速
 				   .SetEase(Ease.InQuad)
 				   .OnStart(() => 
 				   {
@@ -1335,9 +1335,9 @@ namespace zentefen
 					   else
                        {
 						   // An empty 0.3 s tween used only as a delay before the clear screen.
-						   int hoge = 0;
-						   DOTween.To(() => hoge
-										 , (int _hoge) => hoge = _hoge
+						   int wait = 0;
+						   DOTween.To(() => wait
+										 , (int _wait) => wait = _wait
 										 , 0
 										 , 0.3f).OnComplete(() => StartSinglePlayerClear());
                        }
@@ -1428,9 +1428,9 @@ namespace zentefen
 					   }
 					   else
 					   {
-						   int hoge = 0;
-						   DOTween.To(() => hoge
-										 , (int _hoge) => hoge = _hoge
+						   int wait = 0;
+						   DOTween.To(() => wait
+										 , (int _wait) => wait = _wait
 										 , 0
 										 , 0.3f).OnComplete(() => StartSinglePlayerClear());
 					   }
