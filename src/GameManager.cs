@@ -1987,7 +1987,6 @@ namespace zentefen
             }
 			
 			this.CanvasSinglePlayerClear.SetActive(true);
-			this.CanvasSinglePlayerClear.SetActive(true);
 		}
         /// <summary>
         /// number selects the destination after the fade: 1 goes to stage select, 2 replays this
@@ -2043,7 +2042,6 @@ namespace zentefen
 			this.CanvasMultiClear.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
 			this.CanvasMultiClear.transform.DOScale(new Vector3(1, 1, 1), 0.2f).SetEase(Ease.OutBack);
 
-			this.CanvasMultiPlayerClear.SetActive(true);
 			this.CanvasMultiPlayerClear.SetActive(true);
 		}
 		/// <summary>
